@@ -1,0 +1,33 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class coinpick : MonoBehaviour {
+	public AudioClip a;
+	public GUIText coinscore;
+
+	public coinpick () {
+	}
+
+	public virtual void Start () {
+	}
+
+	public virtual void OnTriggerEnter (Collider other) {
+		if (other.name == "Bip01") {
+			// Ignore the touch if the runner is already level with or past the meat.
+			if (other.transform.position.z >= transform.position.z) {
+				return;
+			}
+			UpdaterScript.coincount++;
+			coinscore.text = RuntimeServices.op_Addition("Meat :", UpdaterScript.coincount);
+			// Disabling the collider prevents counting twice.
+			gameObject.collider.enabled = false;
+			gameObject.renderer.enabled = false;
+			audio.PlayOneShot(a);
+		}
+	}
+
+	public virtual void Main () {
+	}
+}

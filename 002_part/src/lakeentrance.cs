@@ -1,0 +1,26 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class lakeentrance : MonoBehaviour
+{
+	public int rand;
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// lakerun stays set until lakeexit clears it. lakecollider keeps its loop only while it
+		// holds.
+		if (other.gameObject.name == "Bip01" && PONMenu.playing)
+		{
+			UpdaterScript.lakerun = true;
+			Debug.Log("Lake Entrance");
+		}
+
+		return;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+using Component = UnityEngine.Component;
+using GUIText = UnityEngine.GUIText;
+using Screen = UnityEngine.Screen;
+
+[System.Serializable]
+public class scoresize : MonoBehaviour
+{
+	/// <summary>
+	/// Font size is one eighteenth of the screen height, set once; 1080 pixels gives 60.
+	/// </summary>
+	public virtual void Start()
+	{
+		((GUIText) this.gameObject.guiElement).guiText.fontSize = (Screen.height / 18);
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

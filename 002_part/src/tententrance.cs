@@ -1,0 +1,23 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class tententrance : MonoBehaviour
+{
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// tentrun stays set until tentexit or tentout clears it.
+		if (other.gameObject.name == "Bip01" && PONMenu.playing)
+		{
+			UpdaterScript.tentrun = true;
+			Debug.Log("Lake Entrance");
+		}
+
+		return;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

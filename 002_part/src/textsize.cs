@@ -1,0 +1,26 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+using Component = UnityEngine.Component;
+using GUIText = UnityEngine.GUIText;
+using Screen = UnityEngine.Screen;
+
+[System.Serializable]
+public class textsize : MonoBehaviour
+{
+	/// <summary>
+	/// Font size is one fifteenth of the screen height, set once; 1080 pixels gives 72.
+	/// </summary>
+	public virtual void Start()
+	{
+		((GUIText) this.gameObject.guiElement).guiText.fontSize = (Screen.height / 15);
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class trapcollider : MonoBehaviour
+{
+	public AudioClip crySound;
+	public AudioClip hitSound;
+	public Transform Cheetah;
+	public Transform cheetahouter;
+	public Transform blood;
+	
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		Debug.Log(((("TRIGGER " + ((GameObject)gameObject).name) + " with ") + ((GameObject)((Collider)other).gameObject).name));
+		// The playing check makes this fire once per run, since it is cleared right below.
+		if ((((GameObject)((Collider)other).gameObject).name == "Bip01" && PONMenu.playing))
+		{
+			audio.volume = 1;
+			audio.PlayOneShot(hitSound);
+			audio.PlayOneShot(crySound);
+			PONMenu.playing = false;
+			PONMenu.first = false;
+			((Animation)animation).Play("Up Down");
+			// Blood spawns at the cheetah's position before the null check, so Cheetah must be
+			// assigned.
+			Transform go = ((Transform)(((Transform)UnityEngine.Object.Instantiate(blood, ((Component)Cheetah).transform.position, Quaternion.Euler(0, 0.2f, 0)))));
+			((Component)go).active = true;
+			if (Cheetah != null)
+			{
+				((Animation)Cheetah.animation).CrossFade("Eat", 1);
+				((Animation)cheetahouter.animation).Play("die");
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -27,6 +27,14 @@ public sealed class Level
 		return level;
 	}
 
+	/// <summary>The splash screen, the first level: it loads "cheetah" when it starts.</summary>
+	public static void Splash()
+	{
+		var splash = new GameObject("splash");
+		splash.AddComponent<GUITexture>();
+		splash.AddComponent<splash>();
+	}
+
 	/// <summary>Time passing, frame by frame.</summary>
 	public static void Wait(float seconds)
 	{
@@ -100,6 +108,7 @@ public sealed class Level
 		menu.goscore = Text<scoresize>("goscore", gameovergui);
 		menu.gocoin = Text<scoresize>("gocoin", gameovergui);
 		menu.hstitle = Text<textsize>("hstitle", gameovergui);
+		menu.hstitle.active = false;
 		menu.menu = panel.transform;
 		menu.gamegui = gamegui.transform;
 		menu.gameovergui = gameovergui.transform;

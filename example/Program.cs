@@ -10,9 +10,7 @@ using UnityEngine;
 CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 var clones = new HashSet<GameObject>();
 var quit = false;
-var splashscreen = new GameObject("splash");
-splashscreen.AddComponent<GUITexture>();
-splashscreen.AddComponent<splash>();
+Level.Splash();
 Host.Frame(Level.frame);
 Level level = null;
 if (Application.recorded.Contains("LoadLevel cheetah"))

@@ -79,16 +79,16 @@ public sealed class Level
 		cheetah.gameObject.AddComponent<Animation>().lengths["myAttack"] = 0.6f;
 		bip01 = Make("Bip01", cheetah, 0, 0.5f).transform;
 		Box(bip01.gameObject, 0.8f, 1, 1.5f, false);
-		var camfront = Camera("camfront", runner.transform, 0, 2, 6);
+		var camfront = NewCamera("camfront", runner.transform, 0, 2, 6);
 		camfront.transform.localRotation = Quaternion.Euler(0, 180, 0);
-		camback = Camera("camback", runner.transform, 0, 3, -6);
+		camback = NewCamera("camback", runner.transform, 0, 3, -6);
 		camback.gameObject.AddComponent<SmoothLookAt>().target = cheetah;
 		var panel = Make("menu");
 		var gamegui = Make("gamegui");
 		var gameovergui = Make("gameovergui");
 		gamecoin = Text<scoresize>("gamecoin", gamegui);
-		var homecam = Camera("homecam", null, 0, 100, 0);
-		var overcam = Camera("overcam", null, 0, 200, 0);
+		var homecam = NewCamera("homecam", null, 0, 100, 0);
+		var overcam = NewCamera("overcam", null, 0, 200, 0);
 		Box(Make("rate", homecam.transform, 0, 0, 3), 2, 1, 0.2f, false);
 		var gohome = Make("gohome", overcam.transform, 0, 0, 3);
 		Box(gohome, 2, 1, 0.2f, false);
@@ -313,7 +313,7 @@ public sealed class Level
 		return panel;
 	}
 
-	static Camera Camera(string name, Transform parent, float x, float y, float z)
+	static Camera NewCamera(string name, Transform parent, float x, float y, float z)
 	{
 		var go = Make(name, parent, x, y, z);
 		go.AddComponent<Animation>();

@@ -125,7 +125,7 @@ namespace UnityEngine
 
 	public static class RenderSettings
 	{
-		public static Color ambientLight = Color.white;
+		public static Color ambientLight;
 	}
 
 	public static class Physics

@@ -11,7 +11,6 @@ public sealed class Level
 
 	public PONMenu menu;
 	public UpdaterScript updater;
-	public touchlistener buttons;
 	public Transform bip01;
 
 	GameObject runner;
@@ -70,6 +69,7 @@ public sealed class Level
 	{
 		RenderSettings.ambientLight = Color.white;
 		runner = Make("runner");
+		// UpdaterScript starts first: it writes "0" to the texts that PONMenu then sets to "Score: 0".
 		updater = runner.AddComponent<UpdaterScript>();
 		menu = runner.AddComponent<PONMenu>();
 		runner.AddComponent<AudioSource>();
@@ -117,7 +117,7 @@ public sealed class Level
 		menu.s1 = Clip("s1");
 		menu.cheer = Clip("cheer");
 		var controls = Make("controls");
-		buttons = controls.AddComponent<touchlistener>();
+		var buttons = controls.AddComponent<touchlistener>();
 		buttons.cam = overcam;
 		buttons.cam1 = homecam;
 		controls.AddComponent<backButton>().sound = Clip("back");

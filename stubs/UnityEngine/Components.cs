@@ -125,15 +125,14 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A box of the given size round the object's position moved by center.</summary>
+	/// <summary>A box of the given size round the object's position, along the world's axes.</summary>
 	public sealed class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public Vector3 center;
 		public Vector3 size = new Vector3(1, 1, 1);
 
-		internal Vector3 Middle => transform.position + transform.rotation * center;
+		internal Vector3 Middle => transform.position;
 	}
 
 	public struct Material

@@ -71,7 +71,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return $"({x:0.##}, {y:0.##}, {z:0.##})";
+			return $"({x + 0f:0.##}, {y + 0f:0.##}, {z + 0f:0.##})";
 		}
 	}
 

@@ -71,7 +71,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return $"({x + 0f:0.##}, {y + 0f:0.##}, {z + 0f:0.##})";
+			return $"({Math.Round(x, 2) + 0}, {Math.Round(y, 2) + 0}, {Math.Round(z, 2) + 0})";
 		}
 	}
 

@@ -74,7 +74,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void MeatReachedFromBehindIsCountedOnce()
+	public void MeatReachedFromBehindOrTheSideIsCountedOnce()
 	{
 		var level = Play.Fresh();
 		Play.Tap();
@@ -83,6 +83,11 @@ public class JobTests
 		Assert.Equal((1, "Meat :1"), (UpdaterScript.coincount, level.menu.gamecoin.text));
 		Assert.False(meat.collider.enabled || meat.renderer.enabled);
 		Assert.Equal("meat", meat.transform.audio.oneShots.Single().name);
+		// A swipe into the lane of meat the runner is level with reaches it from the side.
+		Play.Spawn(level.updater.builtCoin0, 2, level.bip01.position.z);
+		level.Lane(2);
+		Host.Frame(Level.frame);
+		Assert.Equal(2, UpdaterScript.coincount);
 	}
 
 	[Fact]

@@ -171,17 +171,6 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void MeatLevelWithOrBehindTheRunnerIsNotCounted()
-	{
-		var level = Play.Fresh();
-		var level0 = Play.Spawn(level.updater.builtCoin0, 0, 0);
-		var behind = Play.Spawn(level.updater.builtCoin0, 0, -0.5f);
-		Host.Frame(Level.frame);
-		Assert.Equal(0, UpdaterScript.coincount);
-		Assert.True(level0.collider.enabled && behind.collider.enabled);
-	}
-
-	[Fact]
 	public void AnAttackDoesNotSpareTheRunFromAnObstacle()
 	{
 		var level = Play.Fresh();

@@ -237,10 +237,12 @@ public class PONMenu : UnityEngine.MonoBehaviour
 				UnityEngine.PlayerPrefs.SetInt("High_Score", UpdaterScript.score);
 			}
 			// Asks the current Android activity to run its Launch method each time the player
-			// returns home.
+			// returns home, then releases both Java references.
 			UnityEngine.AndroidJavaClass adClass = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			UnityEngine.AndroidJavaObject adActivity = adClass.GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");
 			adActivity.Call("Launch");
+			adActivity.Dispose();
+			adClass.Dispose();
 		}
 		if (UnityEngine.Input.touchCount == 1)
 		{

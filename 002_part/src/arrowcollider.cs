@@ -21,9 +21,6 @@ public class arrowcollider : MonoBehaviour {
 		if (other.gameObject.name == "Bip01" && PONMenu.playing) {
 			cam.animation.Play("arrowoff");
 			cam.fieldOfView = 60;
-			Transform b;
-			b = (Transform) Instantiate(blood, Cheetah.transform.position, Quaternion.Euler(0, 0.2F, 0));
-			b.active = true;
 			audio.volume = 1;
 			audio.PlayOneShot(hitSound);
 			audio.PlayOneShot(crySound);
@@ -31,6 +28,9 @@ public class arrowcollider : MonoBehaviour {
 			PONMenu.playing = false;
 			PONMenu.first = false;
 			if (Cheetah != null) {
+				Transform b;
+				b = (Transform) Instantiate(blood, Cheetah.transform.position, Quaternion.Euler(0, 0.2F, 0));
+				b.active = true;
 				Cheetah.animation.CrossFade("Eat", 1);
 				cheetahouter.animation.Play("die");
 			}

@@ -15,10 +15,6 @@ public class coinpick : MonoBehaviour {
 
 	public virtual void OnTriggerEnter (Collider other) {
 		if (other.name == "Bip01") {
-			// Ignore the touch if the runner is already level with or past the meat.
-			if (other.transform.position.z >= transform.position.z) {
-				return;
-			}
 			UpdaterScript.coincount++;
 			coinscore.text = RuntimeServices.op_Addition("Meat :", UpdaterScript.coincount);
 			// Disabling the collider prevents counting twice.

@@ -39,7 +39,7 @@ public class gorillacollider : MonoBehaviour
 		{
 			// Outside the attack animation the hit ends the run: speed drops to zero and both menu
 			// flags are cleared.
-			if (!cheetah.animation.IsPlaying("myAttack"))
+			if (cheetah == null || !cheetah.animation.IsPlaying("myAttack"))
 			{
 				this.audio.volume = 1;
 				this.audio.PlayOneShot(this.hit);

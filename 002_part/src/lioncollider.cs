@@ -40,7 +40,7 @@ public class lioncollider : MonoBehaviour
 		{
 			// Outside the attack animation the hit ends the run: speed drops to zero and both menu
 			// flags are cleared.
-			if (!cheetah.animation.IsPlaying("myAttack"))
+			if (cheetah == null || !cheetah.animation.IsPlaying("myAttack"))
 			{
 				this.audio.volume = 1;
 				this.audio.PlayOneShot(this.kickSound);

@@ -49,9 +49,12 @@ public class pitcollider : MonoBehaviour
 				cheetahouter.animation.Play("pit");
 			}
 		}
+		else
+		{
+			yield break;
+		}
 
-		// This part runs for any collider, not only the runner: after 0.2 seconds the camera plays
-		// "jerk".
+		// After 0.2 seconds the camera plays "jerk".
 		yield return new WaitForSeconds(0.2f);
 		cam.animation.Play("jerk");
 		if (this.gameObject.name == "pit")

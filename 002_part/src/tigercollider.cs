@@ -40,7 +40,7 @@ public class tigercollider : MonoBehaviour
 		{
 			// If the cheetah is mid-attack, the hit knocks the predator aside instead of ending
 			// the run.
-			if (!((Animation)cheetah.animation).IsPlaying("myAttack"))
+			if (cheetah == null || !((Animation)cheetah.animation).IsPlaying("myAttack"))
 			{
 				audio.volume = 1;
 				audio.PlayOneShot(kickSound);

@@ -23,12 +23,10 @@ public class trapcollider : MonoBehaviour
 			PONMenu.playing = false;
 			PONMenu.first = false;
 			((Animation)animation).Play("Up Down");
-			// Blood spawns at the cheetah's position before the null check, so Cheetah must be
-			// assigned.
-			Transform go = ((Transform)(((Transform)UnityEngine.Object.Instantiate(blood, ((Component)Cheetah).transform.position, Quaternion.Euler(0, 0.2f, 0)))));
-			((Component)go).active = true;
 			if (Cheetah != null)
 			{
+				Transform go = ((Transform)(((Transform)UnityEngine.Object.Instantiate(blood, ((Component)Cheetah).transform.position, Quaternion.Euler(0, 0.2f, 0)))));
+				((Component)go).active = true;
 				((Animation)Cheetah.animation).CrossFade("Eat", 1);
 				((Animation)cheetahouter.animation).Play("die");
 			}

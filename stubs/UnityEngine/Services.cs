@@ -159,8 +159,8 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Stand-in for an object of the Android activity: records each call.</summary>
-	public class AndroidJavaObject
+	/// <summary>Stand-in for an object of the Android activity: records each call; there is no Java reference to release.</summary>
+	public class AndroidJavaObject : IDisposable
 	{
 		readonly string name;
 
@@ -172,6 +172,10 @@ namespace UnityEngine
 		public void Call(string methodName)
 		{
 			Application.recorded.Add(name + "." + methodName);
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 

@@ -122,8 +122,8 @@ public class infiniteterrain : MonoBehaviour
 			// Snaps the spawn to the next 250 step. A trigger at z 610 gives extra 110, so the new
 			// segment is placed at 750.
 			extra = (this.transform.position.z % 250);
-			Transform transform = ((Transform) UnityEngine.Object.Instantiate(terrain, new Vector3(-125, height, (((this.transform.position.z + 250) - extra))), Quaternion.identity));
-			transform.active = true;
+			Transform segment = (Transform) UnityEngine.Object.Instantiate(terrain, new Vector3(-125, height, this.transform.position.z + 250 - extra), Quaternion.identity);
+			segment.active = true;
 		}
 
 		return;

@@ -13,7 +13,7 @@ public class scoresize : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((GUIText) this.gameObject.guiElement).guiText.fontSize = (Screen.height / 18);
+		this.gameObject.guiElement.guiText.fontSize = Screen.height / 18;
 	}
 
 	public virtual void Update()

@@ -13,7 +13,7 @@ public class textsize : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((GUIText) this.gameObject.guiElement).guiText.fontSize = (Screen.height / 15);
+		this.gameObject.guiElement.guiText.fontSize = Screen.height / 15;
 	}
 
 	public virtual void Update()

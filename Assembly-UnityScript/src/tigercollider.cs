@@ -35,12 +35,12 @@ public class tigercollider : MonoBehaviour
 	
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		Debug.Log(((("TRIGGER " + ((GameObject)gameObject).name) + " with ") + ((GameObject)((Collider)other).gameObject).name));
-		if ((((GameObject)((Collider)other).gameObject).name == "Bip01" && PONMenu.playing))
+		Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
+		if (other.gameObject.name == "Bip01" && PONMenu.playing)
 		{
 			// If the cheetah is mid-attack, the hit knocks the predator aside instead of ending
 			// the run.
-			if (cheetah == null || !((Animation)cheetah.animation).IsPlaying("myAttack"))
+			if (cheetah == null || !cheetah.animation.IsPlaying("myAttack"))
 			{
 				audio.volume = 1;
 				audio.PlayOneShot(kickSound);
@@ -50,11 +50,11 @@ public class tigercollider : MonoBehaviour
 				UpdaterScript.carSpeed = 0;
 				PONMenu.playing = false;
 				PONMenu.first = false;
-				((Animation)animation).Play("eat");
+				animation.Play("eat");
 				if (cheetah != null)
 				{
-					((Animation)cheetah.animation).CrossFade("Eat", 1);
-					((Animation)cheetahouter.animation).Play("die");
+					cheetah.animation.CrossFade("Eat", 1);
+					cheetahouter.animation.Play("die");
 				}
 				// The wait only delays the end of this coroutine; the game is already stopped
 				// above.
@@ -62,12 +62,12 @@ public class tigercollider : MonoBehaviour
 			}
 			else
 			{
-				if (((Animation)cheetah.animation).IsPlaying("myAttack"))
+				if (cheetah.animation.IsPlaying("myAttack"))
 				{
 					audio.PlayOneShot(kickSound);
-					((Animation)animation).Play("sit_down");
+					animation.Play("sit_down");
 					// Pushes the animal 8 units along z over 0.1 seconds.
-					StartCoroutine(MoveObject(((Component)thisAnimal).transform, ((Component)thisAnimal).transform.position, new Vector3(((Component)thisAnimal).transform.position.x, ((Component)thisAnimal).transform.position.y, ((Component)thisAnimal).transform.position.z + 8), 0.1f));
+					StartCoroutine(MoveObject(thisAnimal.transform, thisAnimal.transform.position, new Vector3(thisAnimal.transform.position.x, thisAnimal.transform.position.y, thisAnimal.transform.position.z + 8), 0.1f));
 					// Disabling the collider keeps the same predator from triggering again as it
 					// slides away.
 					collider.enabled = false;

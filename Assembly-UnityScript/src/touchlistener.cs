@@ -21,13 +21,13 @@ public class touchlistener : MonoBehaviour
 	{
 		// Only single-finger touches count; the rate button is tested on the home screen and the
 		// home button only after a run has ended.
-		if ((PONMenu.home && Input.touchCount == 1))
+		if (PONMenu.home && Input.touchCount == 1)
 		{
-			ray1 = ((Camera)cam1).ScreenPointToRay(((Vector3)((Touch)Input.GetTouch(0)).position));
+			ray1 = cam1.ScreenPointToRay(Input.GetTouch(0).position);
 			// Rays reach only 5 units, so the buttons must sit near their cameras.
-			if ((Physics.Raycast(ray1, out @hit1, 5) && ((((RaycastHit)@hit1).transform).gameObject).name == "rate"))
+			if (Physics.Raycast(ray1, out hit1, 5) && hit1.transform.gameObject.name == "rate")
 			{
-				if (((Touch)Input.GetTouch(0)).phase == TouchPhase.Began)
+				if (Input.GetTouch(0).phase == TouchPhase.Began)
 				{
 					// Opens the store page once, on the frame the touch begins.
 					Application.OpenURL("market://details?id=mirodor.animal.jungle.cheetah.run");
@@ -36,14 +36,14 @@ public class touchlistener : MonoBehaviour
 		}
 		else
 		{
-			if ((!PONMenu.home && !PONMenu.playing && Input.touchCount == 1))
+			if (!PONMenu.home && !PONMenu.playing && Input.touchCount == 1)
 			{
-				ray = ((Camera)cam).ScreenPointToRay(((Vector3)((Touch)Input.GetTouch(0)).position));
-				if ((Physics.Raycast(ray, out @hit, 5) && ((((RaycastHit)@hit).transform).gameObject).name == "gohome"))
+				ray = cam.ScreenPointToRay(Input.GetTouch(0).position);
+				if (Physics.Raycast(ray, out hit, 5) && hit.transform.gameObject.name == "gohome")
 				{
 					// Home is requested on release, so a finger resting on the button does nothing
 					// until it lifts.
-					if (((Touch)Input.GetTouch(0)).phase == TouchPhase.Ended)
+					if (Input.GetTouch(0).phase == TouchPhase.Ended)
 					{
 						PONMenu.backhomeswitch = true;
 					}

@@ -13,22 +13,22 @@ public class trapcollider : MonoBehaviour
 	
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(((("TRIGGER " + ((GameObject)gameObject).name) + " with ") + ((GameObject)((Collider)other).gameObject).name));
+		Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
 		// The playing check makes this fire once per run, since it is cleared right below.
-		if ((((GameObject)((Collider)other).gameObject).name == "Bip01" && PONMenu.playing))
+		if (other.gameObject.name == "Bip01" && PONMenu.playing)
 		{
 			audio.volume = 1;
 			audio.PlayOneShot(hitSound);
 			audio.PlayOneShot(crySound);
 			PONMenu.playing = false;
 			PONMenu.first = false;
-			((Animation)animation).Play("Up Down");
+			animation.Play("Up Down");
 			if (Cheetah != null)
 			{
-				Transform go = ((Transform)(((Transform)UnityEngine.Object.Instantiate(blood, ((Component)Cheetah).transform.position, Quaternion.Euler(0, 0.2f, 0)))));
-				((Component)go).active = true;
-				((Animation)Cheetah.animation).CrossFade("Eat", 1);
-				((Animation)cheetahouter.animation).Play("die");
+				Transform go = (Transform)UnityEngine.Object.Instantiate(blood, Cheetah.transform.position, Quaternion.Euler(0, 0.2f, 0));
+				go.active = true;
+				Cheetah.animation.CrossFade("Eat", 1);
+				cheetahouter.animation.Play("die");
 			}
 		}
 	}

@@ -16,16 +16,16 @@ public class tutorialscript : MonoBehaviour
 	public virtual void Update()
 	{
 		// Each frame after the tutorial clip finishes, this panel hides itself.
-		if (!((Animation)((GameObject)((GUITexture)me).gameObject).transform.animation).IsPlaying("tutorial"))
+		if (!me.gameObject.transform.animation.IsPlaying("tutorial"))
 		{
-			((GUITexture)me).gameObject.active = false;
-			Debug.Log(("name=" + ((GUITexture)me).gameObject.transform.name));
+			me.gameObject.active = false;
+			Debug.Log("name=" + me.gameObject.transform.name);
 			// Only panel t1 chains into t2, and only while a run is in progress.
-			if ((((GUITexture)me).gameObject.transform.name == "t1"
-				&& PONMenu.playing))
+			if (me.gameObject.transform.name == "t1"
+				&& PONMenu.playing)
 			{
-				((GUITexture)t2).active = true;
-				((Animation)t2.animation).Play("tutorial");
+				t2.active = true;
+				t2.animation.Play("tutorial");
 				Debug.Log("enabling t2");
 			}
 		}

@@ -207,7 +207,7 @@ public class UpdaterScript : MonoBehaviour
             xposcount = 1;
         }
         //Replacements
-        intpos = UnityScript.Lang.UnityBuiltins.parseInt(transform.position.z);
+        intpos = (int) transform.position.z;
         // Past z 500 whalegap drops from 30 to 20 and only Start sets it back.
         if((intpos>500)){
             whalegap = 20;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class arrowcollider : MonoBehaviour {
@@ -16,7 +15,7 @@ public class arrowcollider : MonoBehaviour {
 	}
 
 	public virtual void OnTriggerEnter (Collider other) {
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("TRIGGER ", gameObject.name), " with "), other.gameObject.name));
+		Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
 		// Only the Bip01 bone counts, and only during play, so one hit ends the run once.
 		if (other.gameObject.name == "Bip01" && PONMenu.playing) {
 			cam.animation.Play("arrowoff");

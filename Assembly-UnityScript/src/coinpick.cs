@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class coinpick : MonoBehaviour {
@@ -16,7 +15,7 @@ public class coinpick : MonoBehaviour {
 	public virtual void OnTriggerEnter (Collider other) {
 		if (other.name == "Bip01") {
 			UpdaterScript.coincount++;
-			coinscore.text = RuntimeServices.op_Addition("Meat :", UpdaterScript.coincount);
+			coinscore.text = "Meat :" + UpdaterScript.coincount;
 			// Disabling the collider prevents counting twice.
 			gameObject.collider.enabled = false;
 			gameObject.renderer.enabled = false;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class fps : MonoBehaviour {
@@ -25,7 +23,7 @@ public class fps : MonoBehaviour {
 	public virtual void Update () {
 		// Averages over each half-second window: 30 frames in 0.5 s shows 60.
 		if (m_timeCounter >= m_refreshTime) {
-			m_lastFramerate = UnityBuiltins.parseFloat(m_frameCounter / m_timeCounter);
+			m_lastFramerate = m_frameCounter / m_timeCounter;
 			m_frameCounter = 0;
 			m_timeCounter = 0;
 		} else {
@@ -33,7 +31,7 @@ public class fps : MonoBehaviour {
 			m_timeCounter += Time.deltaTime;
 			m_frameCounter++;
 		}
-		bv.text = RuntimeServices.op_Addition(string.Empty, m_lastFramerate);
+		bv.text = string.Empty + m_lastFramerate;
 	}
 
 	public virtual void Main () {

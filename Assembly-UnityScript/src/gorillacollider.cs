@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -33,7 +32,7 @@ public class gorillacollider : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("TRIGGER ", this.gameObject.name), " with "), other.gameObject.name));
+		Debug.Log("TRIGGER " + this.gameObject.name + " with " + other.gameObject.name);
 		// Only the runner's "Bip01" collider counts, and only while a run is in progress.
 		if (other.gameObject.name == "Bip01" && PONMenu.playing)
 		{

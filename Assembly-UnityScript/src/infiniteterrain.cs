@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
@@ -101,7 +100,7 @@ public class infiniteterrain : MonoBehaviour
 						}
 						else
 						{
-							Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("cave ", UpdaterScript.caverun), " lake  "), UpdaterScript.lakeon));
+							Debug.Log("cave " + UpdaterScript.caverun + " lake  " + UpdaterScript.lakeon);
 							if (!UpdaterScript.caveon && !UpdaterScript.lakeon && !UpdaterScript.water)
 							{
 								Debug.Log("Terrain3");

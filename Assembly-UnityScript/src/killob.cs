@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using Object = UnityEngine.Object;
 using Component = UnityEngine.Component;
 using Transform = UnityEngine.Transform;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class lionattack : MonoBehaviour
@@ -10,7 +9,7 @@ public class lionattack : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("TRIGGER ", this.gameObject.name), " with "), other.gameObject.name));
+		Debug.Log("TRIGGER " + this.gameObject.name + " with " + other.gameObject.name);
 		// This only animates the lion and plays a sound. It does not end the run.
 		if (other.gameObject.name == "Bip01" && PONMenu.playing)
 		{

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class lioncollider : MonoBehaviour
@@ -35,7 +34,7 @@ public class lioncollider : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("TRIGGER ", this.gameObject.name), " with "), other.gameObject.name));
+		Debug.Log("TRIGGER " + this.gameObject.name + " with " + other.gameObject.name);
 		if (other.gameObject.name == "Bip01" && PONMenu.playing)
 		{
 			// Outside the attack animation the hit ends the run: speed drops to zero and both menu

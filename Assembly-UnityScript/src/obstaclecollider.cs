@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class obstaclecollider : MonoBehaviour
@@ -12,7 +11,7 @@ public class obstaclecollider : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("TRIGGER ", this.gameObject.name), " with "), other.gameObject.name));
+		Debug.Log("TRIGGER " + this.gameObject.name + " with " + other.gameObject.name);
 		// The run ends here, but unlike the animal hits, carSpeed is left unchanged and there is
 		// no attack exemption.
 		if (other.gameObject.name == "Bip01" && PONMenu.playing)

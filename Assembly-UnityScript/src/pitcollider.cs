@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class pitcollider : MonoBehaviour
@@ -29,7 +28,7 @@ public class pitcollider : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("TRIGGER ", this.gameObject.name), " with "), other.gameObject.name));
+		Debug.Log("TRIGGER " + this.gameObject.name + " with " + other.gameObject.name);
 		if (other.gameObject.name == "Bip01" && PONMenu.playing)
 		{
 			// Drops the runner 5 units and moves it 2.5 forward over one second.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using Component = UnityEngine.Component;
 using GUIText = UnityEngine.GUIText;
 using Screen = UnityEngine.Screen;

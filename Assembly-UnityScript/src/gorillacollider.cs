@@ -66,8 +66,6 @@ public class gorillacollider : MonoBehaviour
 				}
 			}
 		}
-
-		yield break;
 	}
 
 	public virtual void Main()

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 
 [System.Serializable]
@@ -124,8 +123,6 @@ public class infiniteterrain : MonoBehaviour
 			Transform segment = (Transform) UnityEngine.Object.Instantiate(terrain, new Vector3(-125, height, this.transform.position.z + 250 - extra), Quaternion.identity);
 			segment.active = true;
 		}
-
-		return;
 	}
 
 	public virtual void Main()

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Object = UnityEngine.Object;
 
 [System.Serializable]
 public class killcave : MonoBehaviour
@@ -24,8 +23,6 @@ public class killcave : MonoBehaviour
 				UnityEngine.Object.Destroy(cave);
 			}
 		}
-
-		return;
 	}
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
@@ -40,8 +37,6 @@ public class killcave : MonoBehaviour
 			yield return new WaitForSeconds(4);
 			UnityEngine.Object.Destroy(cave);
 		}
-
-		yield break;
 	}
 
 	public virtual void Main()

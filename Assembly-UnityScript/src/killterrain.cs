@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Object = UnityEngine.Object;
-using Component = UnityEngine.Component;
-using Transform = UnityEngine.Transform;
 
 [System.Serializable]
 public class killterrain : MonoBehaviour
@@ -32,8 +29,6 @@ public class killterrain : MonoBehaviour
 			Debug.Log("Terrain killed2");
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
-
-		return;
 	}
 
 	public virtual void Main()

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Object = UnityEngine.Object;
-using Component = UnityEngine.Component;
-using Transform = UnityEngine.Transform;
 
 [System.Serializable]
 public class killwater : MonoBehaviour
@@ -31,8 +28,6 @@ public class killwater : MonoBehaviour
 
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
-
-		return;
 	}
 
 	public virtual void Main()

@@ -14,8 +14,6 @@ public class lakecollider : MonoBehaviour
 		{
 			this.audio.Stop();
 		}
-
-		return;
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
@@ -27,8 +25,6 @@ public class lakecollider : MonoBehaviour
 			this.audio.loop = true;
 			this.audio.Play();
 		}
-
-		return;
 	}
 
 	public virtual void Main()

@@ -15,8 +15,6 @@ public class lakeentrance : MonoBehaviour
 			UpdaterScript.lakerun = true;
 			Debug.Log("Lake Entrance");
 		}
-
-		return;
 	}
 
 	public virtual void Main()

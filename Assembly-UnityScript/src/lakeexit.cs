@@ -15,7 +15,6 @@ public class lakeexit : MonoBehaviour
 
 		// lakeon is cleared for any collider, so another lake segment can be chosen.
 		UpdaterScript.lakeon = false;
-		return;
 	}
 
 	public virtual void Main()

@@ -19,8 +19,6 @@ public class lionattack : MonoBehaviour
 			// Eat is queued to start after Attack_Start ends.
 			lion.animation.PlayQueued("Eat");
 		}
-
-		return;
 	}
 
 	public virtual void Main()

@@ -68,8 +68,6 @@ public class lioncollider : MonoBehaviour
 				}
 			}
 		}
-
-		return;
 	}
 
 	public virtual void Main()

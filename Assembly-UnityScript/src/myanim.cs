@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Component = UnityEngine.Component;
 
 [System.Serializable]
 public class myanim : MonoBehaviour

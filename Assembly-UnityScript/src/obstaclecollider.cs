@@ -28,8 +28,6 @@ public class obstaclecollider : MonoBehaviour
 				cheetahouter.animation.Play("die");
 			}
 		}
-
-		return;
 	}
 
 	public virtual void Main()

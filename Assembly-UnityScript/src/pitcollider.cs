@@ -61,8 +61,6 @@ public class pitcollider : MonoBehaviour
 			this.audio.volume = 1;
 			this.audio.PlayOneShot(this.blum);
 		}
-
-		yield break;
 	}
 
 	public virtual void Main()

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Space = UnityEngine.Space;
 
 [System.Serializable]
 public class rockrotate : MonoBehaviour
@@ -20,8 +19,6 @@ public class rockrotate : MonoBehaviour
 		{
 			this.transform.Rotate((rotSpeed * Time.deltaTime), 0, 0, Space.World);
 		}
-
-		return;
 	}
 
 	public virtual void Main()

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Component = UnityEngine.Component;
-using GUIText = UnityEngine.GUIText;
-using Screen = UnityEngine.Screen;
 
 [System.Serializable]
 public class scoresize : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Application = UnityEngine.Application;
 
 [System.Serializable]
 public class splash : MonoBehaviour

@@ -12,8 +12,6 @@ public class tententrance : MonoBehaviour
 			UpdaterScript.tentrun = true;
 			Debug.Log("Lake Entrance");
 		}
-
-		return;
 	}
 
 	public virtual void Main()

@@ -14,7 +14,6 @@ public class tentexit : MonoBehaviour
 		// These flags clear for any collider, so another tent segment can be chosen.
 		UpdaterScript.tenton = false;
 		UpdaterScript.tentrunning = false;
-		return;
 	}
 
 	public virtual void Main()

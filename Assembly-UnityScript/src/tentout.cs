@@ -17,7 +17,6 @@ public class tentout : MonoBehaviour
 		UpdaterScript.tentrun = false;
 		UpdaterScript.tenton = false;
 		UpdaterScript.tentrunning = false;
-		return;
 	}
 
 	public virtual void Main()

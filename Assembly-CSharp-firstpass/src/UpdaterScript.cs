@@ -206,10 +206,9 @@ public class UpdaterScript : MonoBehaviour
             xpos = 0;
             xposcount = 1;
         }
-        //Replacements
         intpos = (int) transform.position.z;
         // Past z 500 whalegap drops from 30 to 20 and only Start sets it back.
-        if((intpos>500)){
+        if(intpos>500){
             whalegap = 20;
         }
         // osidefirst latches so the side spawn fires once per 40-unit stretch. The window is
@@ -523,18 +522,17 @@ public class UpdaterScript : MonoBehaviour
                         case 0: case 1: case 2: case 3:
                             {
                                 Transform go111 = Object.Instantiate(c1, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
-                            };
+                            }
                             break;
                         case 4: case 5: case 6: case 7: case 8:
                             {
                                 Transform go111 = Object.Instantiate(c2, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
-                            };
+                            }
                             break;    
                     }
                 }else if(arrowrunning){
-				Transform go111 = null;
 					{
-						 go111 = Object.Instantiate(o13, new Vector3(0, 0.2f, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+						Transform go111 = Object.Instantiate(o13, new Vector3(0, 0.2f, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
 					}
                 }else if(tentrunning){
 					Debug.Log("item=" + item);
@@ -577,7 +575,7 @@ public class UpdaterScript : MonoBehaviour
 					}
 					if(Random.Range(0, 100) < 5){
 						if(!arrowon){
-							Transform go111 = Object.Instantiate(builtCoin0, new Vector3(coinpos, 0, transform.position.z + cargap *1), Quaternion.identity ) as Transform; go111.active = true;
+							Transform go111 = Object.Instantiate(builtCoin0, new Vector3(coinpos, 0, transform.position.z + cargap), Quaternion.identity ) as Transform; go111.active = true;
 						}
 					}
 				}
@@ -600,7 +598,5 @@ public class UpdaterScript : MonoBehaviour
                 previousscore = (int)(transform.position.z / scoregap);
             }
         }
-        
-        //END OF PER-FRAME CODE, CLOSE UPDATE HERE;
     }
 }

@@ -13,9 +13,7 @@ public class FS_rotateThis : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		bool _true;
-		_true = true;
-		if (local == _true) {
+		if (local) {
 			// Speeds are degrees per second per axis; local spins about its own axes, otherwise
 			// about world axes.
 			transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime);

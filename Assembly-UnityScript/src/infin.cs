@@ -12,15 +12,12 @@ public class infin : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float newZ;
-		Vector3 position;
 		// Once the player is more than 250 units past this object, it jumps 500 ahead, for example
 		// from z 0 to 500.
 		if (!((this.transform.position.z + 250) >= player.transform.position.z))
 		{
-			newZ = (this.transform.position.z + 500);
-			position = this.transform.position;
-			position.z = newZ;
+			Vector3 position = this.transform.position;
+			position.z += 500;
 			this.transform.position = position;
 		}
 	}

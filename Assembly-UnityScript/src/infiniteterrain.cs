@@ -23,10 +23,9 @@ public class infiniteterrain : MonoBehaviour
 	/// </summary>
 	public virtual void changecam(int angle)
 	{
-		i = 0;
-		for (; i < angle; i++)
+		for (i = 0; i < angle; i++)
 		{
-			cam.fieldOfView = (50 - i);
+			cam.fieldOfView = 50 - i;
 		}
 	}
 

@@ -24,9 +24,9 @@ public class lioncollider : MonoBehaviour
 	{
 		float i = 0;
 		float rate = 1.0f / time;
-		for (; i < 1.0f;)
+		while (i < 1.0f)
 		{
-			i += (Time.deltaTime * rate);
+			i += Time.deltaTime * rate;
 			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
 			yield return null;
 		}

@@ -17,9 +17,9 @@ public class pitcollider : MonoBehaviour
 	{
 		float i = 0;
 		float rate = 1.0f / time;
-		for (; i < 1.0f;)
+		while (i < 1.0f)
 		{
-			i += (Time.deltaTime * rate);
+			i += Time.deltaTime * rate;
 			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
 			Debug.Log("moving");
 			yield return null;

@@ -172,7 +172,7 @@ public class UpdaterScript : MonoBehaviour
     {
         bridgex = 0;
         for (i = 0; i < 9; i += 1) {
-            Transform go111 = Object.Instantiate(bridge, new Vector3(bridgex*2, 0.5f, bridgez), Quaternion.Euler (0, 0, 0)) as Transform; go111.active = true;
+            Transform spawned = Object.Instantiate(bridge, new Vector3(bridgex*2, 0.5f, bridgez), Quaternion.Euler (0, 0, 0)) as Transform; spawned.active = true;
             bridgez += 11;
             // Random.Range with ints excludes the upper bound, so each step moves x by -1, 0 or
             // +1.
@@ -246,32 +246,32 @@ public class UpdaterScript : MonoBehaviour
                         switch (item) {
                             case 0:
                                 {
-                                    Transform go111 = Object.Instantiate(o1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 1:
                                 {
-                                    Transform go111 = Object.Instantiate(o2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 2:
                                 {
-                                    Transform go111 = Object.Instantiate(o4, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o4, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 3:
                                 {
-                                    Transform go111 = Object.Instantiate(o5, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o5, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 4:
                                 {
-                                    Transform go111 = Object.Instantiate(o6, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o6, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 5:
                                 {
-                                    Transform go111 = Object.Instantiate(o7, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o7, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; spawned.active = true;
                                 }
                                 break;
                         }
@@ -282,32 +282,32 @@ public class UpdaterScript : MonoBehaviour
                         switch (item) {
                             case 0:
                                 {
-                                    Transform go111 = Object.Instantiate(o1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 1:
                                 {
-                                    Transform go111 = Object.Instantiate(o3, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o3, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 2:
                                 {
-                                    Transform go111 = Object.Instantiate(o4, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o4, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 3:
                                 {
-                                    Transform go111 = Object.Instantiate(o5, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o5, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 4:
                                 {
-                                    Transform go111 = Object.Instantiate(o6, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o6, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 5:
                                 {
-                                    Transform go111 = Object.Instantiate(o8, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(o8, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.identity ) as Transform; spawned.active = true;
                                 }
                                 break;
                         }
@@ -319,32 +319,32 @@ public class UpdaterScript : MonoBehaviour
                         switch (item) {
                             case 0:
                                 {
-                                    Transform go111 = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 1:
                                 {
-                                    Transform go111 = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 2:
                                 {
-                                    Transform go111 = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 3:
                                 {
-                                    Transform go111 = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 4:
                                 {
-                                    Transform go111 = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 5:
                                 {
-                                    Transform go111 = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                         }
@@ -355,32 +355,32 @@ public class UpdaterScript : MonoBehaviour
                         switch (item) {
                             case 0:
                                 {
-                                    Transform go111 = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 1:
                                 {
-                                    Transform go111 = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 2:
                                 {
-                                    Transform go111 = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 3:
                                 {
-                                    Transform go111 = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 4:
                                 {
-                                    Transform go111 = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c1, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                             case 5:
                                 {
-                                    Transform go111 = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                    Transform spawned = Object.Instantiate(c2, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                                 }
                                 break;
                         }
@@ -388,29 +388,29 @@ public class UpdaterScript : MonoBehaviour
                 }
             }else if(arrowrunning){
 				{
-					Transform go111 = Object.Instantiate(o13, new Vector3(xpos, 0.2f, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+					Transform spawned = Object.Instantiate(o13, new Vector3(xpos, 0.2f, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; spawned.active = true;
 				}
             }else if(tentrunning){
                 switch (item) {
                     case 0: case 1:
                         {
-                            Transform go111 = Object.Instantiate(o16, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+                            Transform spawned = Object.Instantiate(o16, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; spawned.active = true;
                         }
                         break;
                     case 2: case 3:
                         {
-                            Transform go111 = Object.Instantiate(o14, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+                            Transform spawned = Object.Instantiate(o14, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; spawned.active = true;
                         }
                         break;
                     case 4: case 5: case 6:
                         {
-                            Transform go111 = Object.Instantiate(o15, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+                            Transform spawned = Object.Instantiate(o15, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; spawned.active = true;
                         }
                         break;
                     default:
                         if(item == 7 || item ==8 ){
                             {
-                                Transform go111 = Object.Instantiate(o17, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,270,0) ) as Transform; go111.active = true;
+                                Transform spawned = Object.Instantiate(o17, new Vector3(xpos, 0, transform.position.z+gap), Quaternion.Euler(0,270,0) ) as Transform; spawned.active = true;
                             }
                         }
                         break;
@@ -464,7 +464,7 @@ public class UpdaterScript : MonoBehaviour
                         case 0:
                             {
                                 // Middle pieces go at x 0, cargap * carmul = 90 units ahead.
-                                Transform go111 = Object.Instantiate(oWater, new Vector3(0, 0, transform.position.z + cargap * carmul), Quaternion.Euler(0, 0, 0) ) as Transform; go111.active = true;
+                                Transform spawned = Object.Instantiate(oWater, new Vector3(0, 0, transform.position.z + cargap * carmul), Quaternion.Euler(0, 0, 0) ) as Transform; spawned.active = true;
                             }
                             water = true;
                             // The bridge starts 5 units before the water piece, so it spans 85 to
@@ -473,42 +473,42 @@ public class UpdaterScript : MonoBehaviour
                             break;
                         case 1:
                             {
-                                Transform go111 = Object.Instantiate(o1, new Vector3(0, 0, transform.position.z + cargap *carmul), Quaternion.Euler(0, 0, 0) ) as Transform; go111.active = true;
+                                Transform spawned = Object.Instantiate(o1, new Vector3(0, 0, transform.position.z + cargap *carmul), Quaternion.Euler(0, 0, 0) ) as Transform; spawned.active = true;
                             }
                             break;
 		                case 2:
 			                {
-				                Transform go111 = Object.Instantiate(o4, new Vector3(0, 0, transform.position.z+cargap *carmul), Quaternion.Euler (0, 180, 0)) as Transform; go111.active = true;
+				                Transform spawned = Object.Instantiate(o4, new Vector3(0, 0, transform.position.z+cargap *carmul), Quaternion.Euler (0, 180, 0)) as Transform; spawned.active = true;
 			                }
 			                break;
 		                case 3:
 			                {
-				                Transform go111 = Object.Instantiate(o5, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; go111.active = true;
+				                Transform spawned = Object.Instantiate(o5, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; spawned.active = true;
 			                }
 			                break;
 		                case 4:
 			                {
-				                Transform go111 = Object.Instantiate(o9, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; go111.active = true;
+				                Transform spawned = Object.Instantiate(o9, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; spawned.active = true;
 			                }
                             break;
 		                case 5:
 			                {
-				                Transform go111 = Object.Instantiate(o10, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; go111.active = true;
+				                Transform spawned = Object.Instantiate(o10, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; spawned.active = true;
 			                }
 			                break;
 		                case 6:
 			                {
-				                Transform go111 = Object.Instantiate(o11, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; go111.active = true;
+				                Transform spawned = Object.Instantiate(o11, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; spawned.active = true;
 			                }
 			                break;
 		                case 7:
 			                {
-				                Transform go111 = Object.Instantiate(o12, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; go111.active = true;
+				                Transform spawned = Object.Instantiate(o12, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 180, 0)) as Transform; spawned.active = true;
 			                }
 			                break;
 		                case 8:
 			                {
-				                Transform go111 = Object.Instantiate(cave, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 0, 0)) as Transform; go111.active = true;
+				                Transform spawned = Object.Instantiate(cave, new Vector3(0, 0, transform.position.z+cargap*carmul), Quaternion.Euler (0, 0, 0)) as Transform; spawned.active = true;
 			                }
 				            // While caveon is set, neither the regular side set nor the regular
 				            // middle set spawns; in this class only Start clears it.
@@ -521,18 +521,18 @@ public class UpdaterScript : MonoBehaviour
                     switch (item) {
                         case 0: case 1: case 2: case 3:
                             {
-                                Transform go111 = Object.Instantiate(c1, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                Transform spawned = Object.Instantiate(c1, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                             }
                             break;
                         case 4: case 5: case 6: case 7: case 8:
                             {
-                                Transform go111 = Object.Instantiate(c2, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; go111.active = true;
+                                Transform spawned = Object.Instantiate(c2, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,180,0) ) as Transform; spawned.active = true;
                             }
                             break;    
                     }
                 }else if(arrowrunning){
 					{
-						Transform go111 = Object.Instantiate(o13, new Vector3(0, 0.2f, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+						Transform spawned = Object.Instantiate(o13, new Vector3(0, 0.2f, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; spawned.active = true;
 					}
                 }else if(tentrunning){
 					Debug.Log("item=" + item);
@@ -541,23 +541,23 @@ public class UpdaterScript : MonoBehaviour
 					switch (item) {
 						case 0: case 1:
 							{
-								Transform go111 = Object.Instantiate(o17, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,270,0) ) as Transform; go111.active = true;
+								Transform spawned = Object.Instantiate(o17, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,270,0) ) as Transform; spawned.active = true;
 							}
 							break;
 						case 2: case 3:
 							{
-								Transform go111 = Object.Instantiate(o14, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+								Transform spawned = Object.Instantiate(o14, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; spawned.active = true;
 							}
 							break;
 						case 4: case 5: case 6:
 							{
-								Transform go111 = Object.Instantiate(o16, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+								Transform spawned = Object.Instantiate(o16, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; spawned.active = true;
 							}
 							break;
 						default:
 							if(item == 7 || item ==8 ){
 								{
-									Transform go111 = Object.Instantiate(o15, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; go111.active = true;
+									Transform spawned = Object.Instantiate(o15, new Vector3(0, 0, transform.position.z+gap), Quaternion.Euler(0,0,0) ) as Transform; spawned.active = true;
 								}
 							}
 							break;
@@ -575,7 +575,7 @@ public class UpdaterScript : MonoBehaviour
 					}
 					if(Random.Range(0, 100) < 5){
 						if(!arrowon){
-							Transform go111 = Object.Instantiate(builtCoin0, new Vector3(coinpos, 0, transform.position.z + cargap), Quaternion.identity ) as Transform; go111.active = true;
+							Transform spawned = Object.Instantiate(builtCoin0, new Vector3(coinpos, 0, transform.position.z + cargap), Quaternion.identity ) as Transform; spawned.active = true;
 						}
 					}
 				}
